@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Grenade : MonoBehaviour
+{
+	public bool GrenadeBool;
+
+	public GameObject BombExplosion;
+
+	public int ExplosionWaite;
+
+	public AudioClip ExplosionSound;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// GrenadeBool starts true in the constructor and is cleared here, so this block runs once.
+		if (GrenadeBool)
+		{
+			Destroy(gameObject, 2.1f);
+			GrenadeBool = false;
+			StartCoroutine(hello());
+		}
+	}
+
+	public virtual IEnumerator hello()
+	{
+		// ExplosionWaite is whole seconds and defaults to 3.
+		yield return new WaitForSeconds(ExplosionWaite);
+
+		GameObject Explosion = (GameObject)Instantiate(BombExplosion, transform.position, Quaternion.identity);
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Grenade()
+	{
+		GrenadeBool = true;
+		ExplosionWaite = 3;
+	}
+}
