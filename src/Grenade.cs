@@ -29,7 +29,7 @@ public class Grenade : MonoBehaviour
 
 	public virtual IEnumerator hello()
 	{
-		// ExplosionWaite is whole seconds and defaults to 3.
+		// ExplosionWaite is whole seconds and defaults to 2, before the grenade goes at 2.1 s.
 		yield return new WaitForSeconds(ExplosionWaite);
 
 		GameObject Explosion = (GameObject)Instantiate(BombExplosion, transform.position, Quaternion.identity);
@@ -42,6 +42,6 @@ public class Grenade : MonoBehaviour
 	public Grenade()
 	{
 		GrenadeBool = true;
-		ExplosionWaite = 3;
+		ExplosionWaite = 2;
 	}
 }

@@ -7,6 +7,17 @@ public class ObjectTests : SceneTest
 	static ParticleSystem Particles => (ParticleSystem)Example.Find("Particles").GetComponent(typeof(ParticleSystem));
 
 	[Fact]
+	public void GrenadeExplodesAtTwoSecondsAndTheExplosionGoesFiveSecondsLater()
+	{
+		Do("wait 8");
+		(float time, string text) copy = Events.Single(e => e.text.StartsWith("copy "));
+		Assert.Equal("copy BombExplosion(Clone) at (2, 0, 5)", copy.text);
+		Assert.InRange(copy.time, 2f, 2.05f);
+		Assert.InRange(Events.Single(e => e.text == "removed Grenade").time, 2.1f, 2.15f);
+		Assert.InRange(Events.Single(e => e.text == "removed BombExplosion(Clone)").time - copy.time, 5f, 5.05f);
+	}
+
+	[Fact]
 	public void ZombieDeathIsRemovedFourSecondsAfterItAppears()
 	{
 		Do("wait 5");
