@@ -1,10 +1,10 @@
 /// <summary>
-/// Writes a fixed line to the log on every call to OnUpdate.
+/// Writes a fixed line to the log on every call to Update, once a frame.
 /// </summary>
 [System.Serializable]
 public class PrintJanOnUpdate : UnityEngine.MonoBehaviour
 {
-	public virtual void OnUpdate()
+	public virtual void Update()
 	{
 		print("jan");
 	}

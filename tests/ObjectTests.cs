@@ -51,4 +51,11 @@ public class ObjectTests : SceneTest
 		Assert.Equal(new Vector3(200, 0, 0), Example.Find("Target").rigidbody.force);
 		Particles.Collide(Example.Find("Zombie"), hits);
 	}
+
+	[Fact]
+	public void PrintJanLogsOnceAFrame()
+	{
+		Do("wait 0.1");
+		Assert.Equal(5, Events.Count(e => e.text == "log jan"));
+	}
 }
