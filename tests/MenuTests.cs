@@ -44,20 +44,13 @@ public class MenuTests : SceneTest
 		Assert.Equal(0, PlayerPrefs.GetInt("NextStage"));
 	}
 
-	[Fact]
-	public void ArcadeStartsAfterHalfASecond()
+	[Theory]
+	[InlineData("click 1150 230", true, false)]
+	[InlineData("click 950 370", false, true)]
+	public void ArcadeAndRescueStartAfterHalfASecond(string click, bool arcade, bool rescue)
 	{
-		Do("wait 0.3", "click 1150 230", "wait 0.6");
-		Assert.True(Survival.ArcadeStart && Survival.SurvivalStart);
-		Assert.False(Survival.SurvivalStart1 || Survival.RescueStart);
-	}
-
-	[Fact]
-	public void RescueStartsAfterHalfASecond()
-	{
-		Do("wait 0.3", "click 950 370", "wait 0.6");
-		Assert.True(Survival.RescueStart && Survival.SurvivalStart);
-		Assert.False(Survival.SurvivalStart1 || Survival.ArcadeStart);
+		Do("wait 0.3", click, "wait 0.6");
+		Assert.Equal((true, false, arcade, rescue), (Survival.SurvivalStart, Survival.SurvivalStart1, Survival.ArcadeStart, Survival.RescueStart));
 	}
 
 	[Fact]
