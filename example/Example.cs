@@ -7,6 +7,11 @@ using UnityEngine;
 
 public static class Example
 {
+	/// <summary>
+	/// The length of a frame: 50 a second.
+	/// </summary>
+	const float FrameLength = 0.02f;
+
 	static string last;
 
 	static int repeats;
@@ -78,16 +83,16 @@ public static class Example
 				Engine.MouseX = float.Parse(words[1]);
 				Engine.MouseY = float.Parse(words[2]);
 				Engine.MouseHeld = true;
-				Engine.Frame(0.02f);
+				Engine.Frame(FrameLength);
 				Engine.MouseHeld = false;
 				break;
 			case "key":
 				Engine.KeyDown(Enum.Parse<KeyCode>(words[1]));
-				Engine.Frame(0.02f);
+				Engine.Frame(FrameLength);
 				break;
 			case "wait":
-				for (int frames = (int)Math.Round(float.Parse(words[1]) * 50); frames > 0 && !Engine.Quit; frames--)
-					Engine.Frame(0.02f);
+				for (int frames = (int)Math.Round(float.Parse(words[1]) / FrameLength); frames > 0 && !Engine.Quit; frames--)
+					Engine.Frame(FrameLength);
 				break;
 			case "send":
 				Engine.Send(Find(words[1]), words[2]);
