@@ -32,7 +32,7 @@ public class Grenade : MonoBehaviour
 		// ExplosionWaite is whole seconds and defaults to 2, before the grenade goes at 2.1 s.
 		yield return new WaitForSeconds(ExplosionWaite);
 
-		GameObject Explosion = (GameObject)Instantiate(BombExplosion, transform.position, Quaternion.identity);
+		Instantiate(BombExplosion, transform.position, Quaternion.identity);
 	}
 
 	public virtual void Main()
