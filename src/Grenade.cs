@@ -23,11 +23,11 @@ public class Grenade : MonoBehaviour
 		{
 			Destroy(gameObject, 2.1f);
 			GrenadeBool = false;
-			StartCoroutine(hello());
+			StartCoroutine(Explode());
 		}
 	}
 
-	public virtual IEnumerator hello()
+	public virtual IEnumerator Explode()
 	{
 		// ExplosionWaite is whole seconds and defaults to 2, before the grenade goes at 2.1 s.
 		yield return new WaitForSeconds(ExplosionWaite);
