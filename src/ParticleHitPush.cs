@@ -27,7 +27,6 @@ public class ParticleHitPush : MonoBehaviour
         {
             if (other.rigidbody)
             {
-                Vector3 intersection = collisionEvents[i].intersection;
                 // The push is the hit velocity times 10, so a 2 m/s hit adds a force of 20.
                 Vector3 force = collisionEvents[i].velocity * 10f;
                 other.rigidbody.AddForce(force);

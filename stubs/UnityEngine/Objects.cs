@@ -150,8 +150,6 @@ namespace UnityEngine
 	{
 		public struct CollisionEvent
 		{
-			public Vector3 intersection;
-
 			public Vector3 velocity;
 		}
 
