@@ -105,7 +105,7 @@ public static bool StoreValuesbool;
 		PlayerPrefs.GetInt("challBhag");
 		// Order matters: load the saved counters first, then copy them to the "…11" keys. Before
 		// challBhag is 1, the field defaults stay: 100 credits, 1 grenade, 1 medicine, 25 bullets.
-		SaveRecords();
+		LoadRecords();
 		SaveStoreRecords();
 		DefaultValues();
 		MainBackgrountRect = new Rect(0, 0, Screen.width, Screen.height);
@@ -196,7 +196,7 @@ public static bool StoreValuesbool;
 					audio.PlayOneShot(StoreSounds[1], 1);
 					GrenadeQuantityCounter++;
 					PocketRewardCounter -= 50;
-					// Purchases write only the "…11" keys. The keys SaveRecords loads are written
+					// Purchases write only the "…11" keys. The keys LoadRecords loads are written
 					// only on Back.
 					SaveStoreRecords();
 				}
@@ -281,7 +281,7 @@ public static bool StoreValuesbool;
 	/// Loads the counters from TR1, AB, UB, MC1 and GC1, but only once challBhag is 1. Missing keys
 	/// read as 0.
 	/// </summary>
-	public virtual void SaveRecords()
+	public virtual void LoadRecords()
 	{
 		if (PlayerPrefs.GetInt("challBhag") == 1)
 		{
@@ -306,7 +306,7 @@ public static bool StoreValuesbool;
 	}
 
 	/// <summary>
-	/// Writes the keys that SaveRecords loads from.
+	/// Writes the keys that LoadRecords loads from.
 	/// </summary>
 	public virtual void AgainSaveStoreRecords()
 	{
